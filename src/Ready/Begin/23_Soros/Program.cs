@@ -54,7 +54,7 @@ namespace _23_Soros
             Console.WriteLine("1. Ablak - Csekk befizetés");
             if (csS.Count() > 0)
             {
-                Console.WriteLine("Kérjük a következő üygfelet: {0}", csS.Dequeue());
+                Console.WriteLine("Kérjük a következő ügyfelet: {0}", csS.Dequeue());
             } else
             {
                 Console.WriteLine("Nincs várakozó ügyfél");
